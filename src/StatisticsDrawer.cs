@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Game.Weapons;
+
+public class StatisticsDrawer : MonoBehaviour
+{
+    public StatisticsManager.StatisticsType StatisticsType = new StatisticsManager.StatisticsType();
+    public GameObject StatisticsElementPrefab;
+    private GameObject namesPanel;
+    private string[] arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+    private int[] lovelytransformers = new int[Enum.GetValues(typeof(TransformerType)).Length];
+    private List<GameObject> UIElements = new List<GameObject>();
+
+    private void OnEnable()
+    {
+        switch (StatisticsType)
+        {
+            case StatisticsManager.StatisticsType.WeaponHumanKills:
+                arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+                UpdateStats();
+                DrawStatistics();
+                break;
+            case StatisticsManager.StatisticsType.WeaponCarsKills:
+                arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+                UpdateStats();
+                DrawStatistics();
+                break;
+            case StatisticsManager.StatisticsType.Transformer:
+                // arr is left unsorted in this mode, so index i matches both lovelytransformers[i]
+                // and the enum order.
+                arr = Enum.GetNames(typeof(TransformerType));
+                // Called before the transformer counts are read.
+                StatisticsManager.Instance.UpdateLovelyTransformers();
+                UpdateTransformersStats();
+                DrawTransformerStatistics();
+                break;
+            case StatisticsManager.StatisticsType.FactionsKills:
+                arr = Enum.GetNames(typeof(Game.Character.CharacterController.Faction));
+                UpdateStats();
+                DrawStatistics();
+                break;
+            default:
+                break;
+        }
+
+    }
+
+    public void DrawStatistics()
+    {
+        // arr is sorted ascending, so walking down from the end lists at most the five highest
+        // counts. Entries with zero kills are skipped.
+        for (int i = arr.Length - 1; i > arr.Length - 6; --i)
+        {
+            if (StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType) != 0)
+            {
+                GameObject go1 = Instantiate<GameObject>(StatisticsElementPrefab, transform);
+                StatisticsElement element = go1.GetComponent<StatisticsElement>();
+                element.Name.text = arr[i];
+                element.Value.text = "Kills: " + StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+                if (StatisticsType == StatisticsManager.StatisticsType.WeaponCarsKills || StatisticsType == StatisticsManager.StatisticsType.WeaponHumanKills)
+                {
+                    // arr holds WeaponNameList names in both weapon modes, so parsing back to the
+                    // enum succeeds.
+                    Game.Shop.WeaponNameList weaponName = (Game.Shop.WeaponNameList)Enum.Parse(typeof(Game.Shop.WeaponNameList), arr[i]);
+                    element.Image.sprite = WeaponManager.Instance.GetWeaponByNameInList(weaponName).image;
+                }
+                else
+                {
+                    element.Image.enabled = false;
+                }
+                UIElements.Add(go1);
+            }
+        }
+    }
+    public void DrawTransformerStatistics()
+    {
+        float PreviousFillAmount = 0;
+        for (int i = lovelytransformers.Length - 1; i >= 0; --i)
+        {
+            float statisticsValue = lovelytransformers[i];
+            if (statisticsValue != 0)
+            {
+                GameObject go = Instantiate<GameObject>(StatisticsElementPrefab, GetComponent<TransformerStatiscticPanel>().Diagramma.transform);
+                PieChartStatisticsElement element = go.GetComponent<PieChartStatisticsElement>();
+
+                Image image = element.PiePartGameObject.GetComponent<Image>();
+                Text name = element.Name.GetComponent<Text>();
+                // The angle is reset first, so z holds only the running offset and not any
+                // rotation from the prefab.
+                image.transform.localEulerAngles = new Vector3(0, 0, 0);
+                image.transform.localEulerAngles = new Vector3(0, 0, image.transform.localEulerAngles.z + PreviousFillAmount);
+                // Converts a 0–100 percent to Image.fillAmount in the 0–1 range.
+                image.fillAmount = ((float)lovelytransformers[i] / 100f);
+                // Slice rotation for the next entry is 360 - (3.6 * percent - previous). For
+                // example, previous 0 and 25% give 90, then 270.
+                PreviousFillAmount = 3.6f * lovelytransformers[i] - PreviousFillAmount;
+                PreviousFillAmount = 360 - PreviousFillAmount;
+                name.text = arr[i] + " : " + lovelytransformers[i] + "%";
+                element.Name.transform.parent = GetComponent<TransformerStatiscticPanel>().NamesPanel.transform;
+                image.color = name.color = TransColor(i);
+                UIElements.Add(go);
+
+            }
+        }
+    }
+
+    private void OnDisable()
+    {
+        ClearElementsPanel();
+    }
+    private void UpdateStats()
+    {
+        // Bubble sort, ascending by stored count, so the largest values end up at the end of arr.
+        // Each key is the entry name followed by the StatisticsType name.
+        for (int j = 0; j < arr.Length; j++)
+        {
+            for (int i = 0; i < arr.Length - 1; ++i)
+            {
+                if (StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType) > StatisticsManager.Instance.GetStatistics(arr[i + 1] + StatisticsType))
+                {
+                    string s = arr[i];
+                    arr[i] = arr[i + 1];
+                    arr[i + 1] = s;
+                }
+            }
+
+        }
+    }
+    private void UpdateTransformersStats()
+    {
+        float scale = 0;
+        for (int i = 0; i < arr.Length; i++)
+        {
+            float weaponValue = StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+            scale += weaponValue;
+
+        }
+        for (int i = 0; i < arr.Length; i++)
+        {
+            // All counts are zero here, so every share stays zero and no division by zero happens.
+            if (scale == 0)
+            {
+                lovelytransformers[i] = 0;
+                continue;
+            }
+            float weaponValue = StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+            // This equals weaponValue / scale * 100. For example, scale 200 and value 50 give 100
+            // - 75 = 25. Rounding means the slices need not add up to exactly 100.
+            float percentageWeaponValue = 100 - ((scale - weaponValue) / scale) * 100;
+            lovelytransformers[i] = (int)Math.Round(percentageWeaponValue);
+        }
+    }
+
+    private void ClearElementsPanel()
+    {
+        foreach (GameObject element in UIElements)
+        {
+            // Skips elements that Unity has already destroyed.
+            if (element != null)
+            {
+                Destroy(element);
+            }
+        }
+    }
+
+    private Color TransColor(int transformerNumber)
+    {
+        return StatisticsManager.Instance.GetColor(arr[transformerNumber]);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PieChartStatisticsElement : MonoBehaviour
+{
+    public GameObject PiePartGameObject;
+    public GameObject Name;
+}

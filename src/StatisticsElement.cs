@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StatisticsElement : MonoBehaviour
+{
+    public Text Name;
+    public Text Value;
+    public Image Image;
+}

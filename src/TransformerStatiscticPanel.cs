@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TransformerStatiscticPanel : MonoBehaviour
+{
+    public GameObject Diagramma;
+    public GameObject NamesPanel;
+}

@@ -1,0 +1,4 @@
+public enum TransformerType
+{
+    Car, Truck, Helicopter, Tank, Robot
+}

@@ -99,6 +99,7 @@ public class StatisticsDrawer : MonoBehaviour
                 PreviousFillAmount = 360 - PreviousFillAmount;
                 name.text = arr[i] + " : " + lovelytransformers[i] + "%";
                 element.Name.transform.parent = GetComponent<TransformerStatiscticPanel>().NamesPanel.transform;
+                UIElements.Add(element.Name);
                 image.color = name.color = TransColor(i);
                 UIElements.Add(go);
 

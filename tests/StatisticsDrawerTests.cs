@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Program;
@@ -24,7 +25,7 @@ public class StatisticsDrawerTests
     }
 
     [Fact]
-    public void TransformerChartDrawsSharesAndNothingWhenAllCountsAreZero()
+    public void TransformerChartDrawsSharesAndRereadsTheSavedCountsOnEachOpening()
     {
         GameObject panel = Open(StatisticsType.Transformer, "CarTransformer=30", "TruckTransformer=60", "TankTransformer=10");
         Assert.Equal(new[]
@@ -34,7 +35,13 @@ public class StatisticsDrawerTests
             "Car : 30%, fill 0.3, rotation 468, Color { r = 1, g = 0, b = 0, a = 1 }",
             "Tank : 10%", "Truck : 60%", "Car : 30%"
         }, Drawn(panel));
-        Save("CarTransformer=0", "TruckTransformer=0", "TankTransformer=0");
-        Assert.Empty(Drawn(Open(StatisticsType.Transformer)));
+        panel.SetActive(false);
+        Save("CarTransformer=0", "TruckTransformer=90");
+        panel.SetActive(true);
+        Assert.Equal(new[] { "Tank : 10%", "Truck : 90%" }, Drawn(panel).Skip(2));
+        panel.SetActive(false);
+        Save("TruckTransformer=0", "TankTransformer=0");
+        panel.SetActive(true);
+        Assert.Empty(Drawn(panel));
     }
 }

@@ -9,7 +9,7 @@ public class StatisticsDrawer : MonoBehaviour
     public StatisticsManager.StatisticsType StatisticsType = new StatisticsManager.StatisticsType();
     public GameObject StatisticsElementPrefab;
     private GameObject namesPanel;
-    private string[] arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+    private string[] names = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
     private int[] lovelytransformers = new int[Enum.GetValues(typeof(TransformerType)).Length];
     private List<GameObject> UIElements = new List<GameObject>();
 
@@ -18,26 +18,26 @@ public class StatisticsDrawer : MonoBehaviour
         switch (StatisticsType)
         {
             case StatisticsManager.StatisticsType.WeaponHumanKills:
-                arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+                names = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
                 UpdateStats();
                 DrawStatistics();
                 break;
             case StatisticsManager.StatisticsType.WeaponCarsKills:
-                arr = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
+                names = Enum.GetNames(typeof(Game.Shop.WeaponNameList));
                 UpdateStats();
                 DrawStatistics();
                 break;
             case StatisticsManager.StatisticsType.Transformer:
-                // arr is left unsorted in this mode, so index i matches both lovelytransformers[i]
+                // names is left unsorted in this mode, so index i matches both lovelytransformers[i]
                 // and the enum order.
-                arr = Enum.GetNames(typeof(TransformerType));
+                names = Enum.GetNames(typeof(TransformerType));
                 // Called before the transformer counts are read.
                 StatisticsManager.Instance.UpdateLovelyTransformers();
                 UpdateTransformersStats();
                 DrawTransformerStatistics();
                 break;
             case StatisticsManager.StatisticsType.FactionsKills:
-                arr = Enum.GetNames(typeof(Game.Character.CharacterController.Faction));
+                names = Enum.GetNames(typeof(Game.Character.CharacterController.Faction));
                 UpdateStats();
                 DrawStatistics();
                 break;
@@ -49,21 +49,21 @@ public class StatisticsDrawer : MonoBehaviour
 
     public void DrawStatistics()
     {
-        // arr is sorted ascending, so walking down from the end lists at most the five highest
+        // names is sorted ascending, so walking down from the end lists at most the five highest
         // counts. Entries with zero kills are skipped.
-        for (int i = arr.Length - 1; i > arr.Length - 6; --i)
+        for (int i = names.Length - 1; i > names.Length - 6; --i)
         {
-            if (StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType) != 0)
+            if (StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType) != 0)
             {
                 GameObject go1 = Instantiate<GameObject>(StatisticsElementPrefab, transform);
                 StatisticsElement element = go1.GetComponent<StatisticsElement>();
-                element.Name.text = arr[i];
-                element.Value.text = "Kills: " + StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+                element.Name.text = names[i];
+                element.Value.text = "Kills: " + StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
                 if (StatisticsType == StatisticsManager.StatisticsType.WeaponCarsKills || StatisticsType == StatisticsManager.StatisticsType.WeaponHumanKills)
                 {
-                    // arr holds WeaponNameList names in both weapon modes, so parsing back to the
+                    // names holds WeaponNameList names in both weapon modes, so parsing back to the
                     // enum succeeds.
-                    Game.Shop.WeaponNameList weaponName = (Game.Shop.WeaponNameList)Enum.Parse(typeof(Game.Shop.WeaponNameList), arr[i]);
+                    Game.Shop.WeaponNameList weaponName = (Game.Shop.WeaponNameList)Enum.Parse(typeof(Game.Shop.WeaponNameList), names[i]);
                     element.Image.sprite = WeaponManager.Instance.GetWeaponByNameInList(weaponName).image;
                 }
                 else
@@ -97,7 +97,7 @@ public class StatisticsDrawer : MonoBehaviour
                 // example, previous 0 and 25% give 90, then 270.
                 PreviousFillAmount = 3.6f * lovelytransformers[i] - PreviousFillAmount;
                 PreviousFillAmount = 360 - PreviousFillAmount;
-                name.text = arr[i] + " : " + lovelytransformers[i] + "%";
+                name.text = names[i] + " : " + lovelytransformers[i] + "%";
                 element.Name.transform.parent = GetComponent<TransformerStatiscticPanel>().NamesPanel.transform;
                 UIElements.Add(element.Name);
                 image.color = name.color = TransColor(i);
@@ -113,17 +113,17 @@ public class StatisticsDrawer : MonoBehaviour
     }
     private void UpdateStats()
     {
-        // Bubble sort, ascending by stored count, so the largest values end up at the end of arr.
+        // Bubble sort, ascending by stored count, so the largest values end up at the end of names.
         // Each key is the entry name followed by the StatisticsType name.
-        for (int j = 0; j < arr.Length; j++)
+        for (int j = 0; j < names.Length; j++)
         {
-            for (int i = 0; i < arr.Length - 1; ++i)
+            for (int i = 0; i < names.Length - 1; ++i)
             {
-                if (StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType) > StatisticsManager.Instance.GetStatistics(arr[i + 1] + StatisticsType))
+                if (StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType) > StatisticsManager.Instance.GetStatistics(names[i + 1] + StatisticsType))
                 {
-                    string s = arr[i];
-                    arr[i] = arr[i + 1];
-                    arr[i + 1] = s;
+                    string s = names[i];
+                    names[i] = names[i + 1];
+                    names[i + 1] = s;
                 }
             }
 
@@ -132,13 +132,13 @@ public class StatisticsDrawer : MonoBehaviour
     private void UpdateTransformersStats()
     {
         float scale = 0;
-        for (int i = 0; i < arr.Length; i++)
+        for (int i = 0; i < names.Length; i++)
         {
-            float weaponValue = StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+            float weaponValue = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
             scale += weaponValue;
 
         }
-        for (int i = 0; i < arr.Length; i++)
+        for (int i = 0; i < names.Length; i++)
         {
             // All counts are zero here, so every share stays zero and no division by zero happens.
             if (scale == 0)
@@ -146,7 +146,7 @@ public class StatisticsDrawer : MonoBehaviour
                 lovelytransformers[i] = 0;
                 continue;
             }
-            float weaponValue = StatisticsManager.Instance.GetStatistics(arr[i] + StatisticsType);
+            float weaponValue = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
             // This equals weaponValue / scale * 100. For example, scale 200 and value 50 give 100
             // - 75 = 25. Rounding means the slices need not add up to exactly 100.
             float percentageWeaponValue = 100 - ((scale - weaponValue) / scale) * 100;
@@ -168,6 +168,6 @@ public class StatisticsDrawer : MonoBehaviour
 
     private Color TransColor(int transformerNumber)
     {
-        return StatisticsManager.Instance.GetColor(arr[transformerNumber]);
+        return StatisticsManager.Instance.GetColor(names[transformerNumber]);
     }
 }

@@ -76,7 +76,7 @@ public class StatisticsDrawer : MonoBehaviour
     }
     public void DrawTransformerStatistics()
     {
-        float PreviousFillAmount = 0;
+        float rotation = 0;
         for (int i = lovelytransformers.Length - 1; i >= 0; --i)
         {
             float statisticsValue = lovelytransformers[i];
@@ -90,13 +90,13 @@ public class StatisticsDrawer : MonoBehaviour
                 // The angle is reset first, so z holds only the running offset and not any
                 // rotation from the prefab.
                 image.transform.localEulerAngles = new Vector3(0, 0, 0);
-                image.transform.localEulerAngles = new Vector3(0, 0, image.transform.localEulerAngles.z + PreviousFillAmount);
+                image.transform.localEulerAngles = new Vector3(0, 0, image.transform.localEulerAngles.z + rotation);
                 // Converts a 0–100 percent to Image.fillAmount in the 0–1 range.
                 image.fillAmount = ((float)lovelytransformers[i] / 100f);
                 // Slice rotation for the next entry is 360 - (3.6 * percent - previous). For
                 // example, previous 0 and 25% give 90, then 270.
-                PreviousFillAmount = 3.6f * lovelytransformers[i] - PreviousFillAmount;
-                PreviousFillAmount = 360 - PreviousFillAmount;
+                rotation = 3.6f * lovelytransformers[i] - rotation;
+                rotation = 360 - rotation;
                 name.text = names[i] + " : " + lovelytransformers[i] + "%";
                 element.Name.transform.parent = GetComponent<TransformerStatiscticPanel>().NamesPanel.transform;
                 UIElements.Add(element.Name);
@@ -131,26 +131,26 @@ public class StatisticsDrawer : MonoBehaviour
     }
     private void UpdateTransformersStats()
     {
-        float scale = 0;
+        float total = 0;
         for (int i = 0; i < names.Length; i++)
         {
-            float weaponValue = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
-            scale += weaponValue;
+            float count = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
+            total += count;
 
         }
         for (int i = 0; i < names.Length; i++)
         {
             // All counts are zero here, so every share stays zero and no division by zero happens.
-            if (scale == 0)
+            if (total == 0)
             {
                 lovelytransformers[i] = 0;
                 continue;
             }
-            float weaponValue = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
-            // This equals weaponValue / scale * 100. For example, scale 200 and value 50 give 100
+            float count = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
+            // This equals count / total * 100. For example, total 200 and count 50 give 100
             // - 75 = 25. Rounding means the slices need not add up to exactly 100.
-            float percentageWeaponValue = 100 - ((scale - weaponValue) / scale) * 100;
-            lovelytransformers[i] = (int)Math.Round(percentageWeaponValue);
+            float percentage = 100 - ((total - count) / total) * 100;
+            lovelytransformers[i] = (int)Math.Round(percentage);
         }
     }
 

@@ -55,8 +55,8 @@ public class StatisticsDrawer : MonoBehaviour
         {
             if (StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType) != 0)
             {
-                GameObject go1 = Instantiate<GameObject>(StatisticsElementPrefab, transform);
-                StatisticsElement element = go1.GetComponent<StatisticsElement>();
+                GameObject go = Instantiate<GameObject>(StatisticsElementPrefab, transform);
+                StatisticsElement element = go.GetComponent<StatisticsElement>();
                 element.Name.text = names[i];
                 element.Value.text = "Kills: " + StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
                 if (StatisticsType == StatisticsManager.StatisticsType.WeaponCarsKills || StatisticsType == StatisticsManager.StatisticsType.WeaponHumanKills)
@@ -70,7 +70,7 @@ public class StatisticsDrawer : MonoBehaviour
                 {
                     element.Image.enabled = false;
                 }
-                UIElements.Add(go1);
+                UIElements.Add(go);
             }
         }
     }

@@ -79,8 +79,7 @@ public class StatisticsDrawer : MonoBehaviour
         float rotation = 0;
         for (int i = lovelytransformers.Length - 1; i >= 0; --i)
         {
-            float statisticsValue = lovelytransformers[i];
-            if (statisticsValue != 0)
+            if (lovelytransformers[i] != 0)
             {
                 GameObject go = Instantiate<GameObject>(StatisticsElementPrefab, GetComponent<TransformerStatiscticPanel>().Diagramma.transform);
                 PieChartStatisticsElement element = go.GetComponent<PieChartStatisticsElement>();
@@ -92,7 +91,7 @@ public class StatisticsDrawer : MonoBehaviour
                 image.transform.localEulerAngles = new Vector3(0, 0, 0);
                 image.transform.localEulerAngles = new Vector3(0, 0, image.transform.localEulerAngles.z + rotation);
                 // Converts a 0–100 percent to Image.fillAmount in the 0–1 range.
-                image.fillAmount = ((float)lovelytransformers[i] / 100f);
+                image.fillAmount = lovelytransformers[i] / 100f;
                 // Slice rotation for the next entry is 360 - (3.6 * percent - previous). For
                 // example, previous 0 and 25% give 90, then 270.
                 rotation = 3.6f * lovelytransformers[i] - rotation;
@@ -134,8 +133,7 @@ public class StatisticsDrawer : MonoBehaviour
         float total = 0;
         for (int i = 0; i < names.Length; i++)
         {
-            float count = StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
-            total += count;
+            total += StatisticsManager.Instance.GetStatistics(names[i] + StatisticsType);
 
         }
         for (int i = 0; i < names.Length; i++)
